@@ -90,10 +90,11 @@ namespace VMAudioFixTray.Tests
 		}
 
 		[Test]
-		public void TimerRequest_FinestWithoutArgument_CommandlineValue_OutOfRangeFallsBack()
+		public void Start_FinestWithIconInTray_CommandlineValue_OutOfRangeFallsBack()
 		{
 			bool nDocked;
 			Assert.AreEqual("5000", this.Run("", out nDocked));
+			Assert.IsTrue(nDocked, "no argument");
 			Assert.AreEqual("15000", this.Run("1.5", out nDocked));
 			Assert.AreEqual("5000", this.Run("20", out nDocked));
 		}
@@ -102,8 +103,6 @@ namespace VMAudioFixTray.Tests
 		public void HideArgument_KeepsIconOutOfTray_InEitherPosition()
 		{
 			bool nDocked;
-			this.Run("", out nDocked);
-			Assert.IsTrue(nDocked, "no argument");
 			Assert.AreEqual("15000", this.Run("hide 1.5", out nDocked));
 			Assert.IsFalse(nDocked, "hide 1.5");
 			Assert.AreEqual("15000", this.Run("1.5 HIDE", out nDocked));
