@@ -79,34 +79,34 @@ namespace VMAudioFixTray
 			this.ParseCommandline();
 
 
-			ContextMenuStrip m_cTrayMenu = new ContextMenuStrip();
-			if (m_cTrayMenu == null)
+			ContextMenuStrip cTrayMenu = new ContextMenuStrip();
+			if (cTrayMenu == null)
 			{
 				MessageBox.Show("ContextMenu failed.", this.m_zAppTitle, MessageBoxButtons.OK, MessageBoxIcon.Warning);
 				this.Dispose();
 			}
-			m_cTrayMenu.ShowCheckMargin = false;
-			m_cTrayMenu.ShowImageMargin = false;
-			m_cTrayMenu.ShowItemToolTips = false;
+			cTrayMenu.ShowCheckMargin = false;
+			cTrayMenu.ShowImageMargin = false;
+			cTrayMenu.ShowItemToolTips = false;
 
             ToolStripMenuItem cTrayItem;
 
             cTrayItem = new ToolStripMenuItem();
             cTrayItem.Text = "Hide tray icon";
             cTrayItem.Click += new EventHandler(this.ContextMenuHide_Click);
-			m_cTrayMenu.Items.Add(cTrayItem);
+			cTrayMenu.Items.Add(cTrayItem);
 
             cTrayItem = new ToolStripMenuItem();
             cTrayItem.Text = "About " + this.m_zAppTitle;
             cTrayItem.Click += new EventHandler(this.ContextMenuAbout_Click);
-			m_cTrayMenu.Items.Add(cTrayItem);
+			cTrayMenu.Items.Add(cTrayItem);
 
             cTrayItem = new ToolStripMenuItem();
             cTrayItem.Text = "Exit";
             cTrayItem.Click += new EventHandler(this.ContextMenuExit_Click);
-			m_cTrayMenu.Items.Add(cTrayItem);
+			cTrayMenu.Items.Add(cTrayItem);
 
-			this.m_cNotifyIcon.ContextMenuStrip = m_cTrayMenu;
+			this.m_cNotifyIcon.ContextMenuStrip = cTrayMenu;
 
             this.m_cNotifyIcon.Icon = Properties.Resources.VMAudioFixTray;
             this.m_cNotifyIcon.Text = this.m_zAppTitle;
