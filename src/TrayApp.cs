@@ -170,14 +170,14 @@ namespace VMAudioFixTray
 
             using (frmAbout cForm = new frmAbout())
 			{
-				double fTemp = (this.m_uiDesiredResolution / NS_TO_MS);
+				double fDesired = (this.m_uiDesiredResolution / NS_TO_MS);
 				if (!this.m_nHaveTimerCommandline)
 				{
-					cForm.accMode = "Mode:    Automatic,  set to " + fTemp.ToString("#0.0###");
+					cForm.accMode = "Mode:    Automatic,  set to " + fDesired.ToString("#0.0###");
 				}
 				else
 				{
-					cForm.accMode = "Mode:    Commandline,  set to " + fTemp.ToString("#0.0###");
+					cForm.accMode = "Mode:    Commandline,  set to " + fDesired.ToString("#0.0###");
 				}
 
 				double fMinimum = (this.m_uiMinimumResolution / NS_TO_MS);
