@@ -23,7 +23,7 @@ namespace VMAudioFixTray
 		/// Timer values are in 100-nanosecond units. Dividing by 10000 gives milliseconds, so 5000
 		/// shows as 0.5 and an argument of 1.5 becomes 15000.
 		/// </summary>
-		private const double NS_TO_MS = 10000;
+		private const double UNITS_PER_MS = 10000;
 
 
 		private string m_zAppTitle = "VMAudioFixTray";
@@ -170,7 +170,7 @@ namespace VMAudioFixTray
 
             using (frmAbout cForm = new frmAbout())
 			{
-				double fDesired = (this.m_uiDesiredResolution / NS_TO_MS);
+				double fDesired = (this.m_uiDesiredResolution / UNITS_PER_MS);
 				if (!this.m_nHaveTimerCommandline)
 				{
 					cForm.accMode = "Mode:    Automatic,  set to " + fDesired.ToString("#0.0###");
@@ -180,9 +180,9 @@ namespace VMAudioFixTray
 					cForm.accMode = "Mode:    Commandline,  set to " + fDesired.ToString("#0.0###");
 				}
 
-				double fMinimum = (this.m_uiMinimumResolution / NS_TO_MS);
-				double fMaximum = (this.m_uiMaximumResolution / NS_TO_MS);
-				double fActual = (this.m_uiActualResolution / NS_TO_MS);
+				double fMinimum = (this.m_uiMinimumResolution / UNITS_PER_MS);
+				double fMaximum = (this.m_uiMaximumResolution / UNITS_PER_MS);
+				double fActual = (this.m_uiActualResolution / UNITS_PER_MS);
 				// The range check in ParseCommandlineTimer treats ntdll's maximum resolution as
 				// the smallest interval, so the two values are swapped here to label them by size.
 				cForm.accStatus = "Values:  Minimum " + fMaximum.ToString("#0.0###") + ",  Maximum " + fMinimum.ToString("#0.0###") + ",  Original " + fActual.ToString("#0.0###");
@@ -269,7 +269,7 @@ namespace VMAudioFixTray
 				if (Double.TryParse(zArgument, out fValue))
 				{
 					this.m_nHaveTimerCommandline = true;
-					uint uiValue = (uint)(fValue * NS_TO_MS);
+					uint uiValue = (uint)(fValue * UNITS_PER_MS);
 					if (uiValue < this.m_uiMaximumResolution)
 					{
 						this.m_nHaveTimerCommandline = false;
