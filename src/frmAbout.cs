@@ -72,13 +72,13 @@ namespace VMAudioFixTray
 				string zMajor, zMinor, zBuild, zRevision;
 				int iVersion;
 
-				iVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Major;
+				iVersion = myAssembly.GetName().Version.Major;
 				zMajor = iVersion.ToString();
-				iVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Minor;
+				iVersion = myAssembly.GetName().Version.Minor;
 				zMinor = iVersion.ToString();
-				iVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Build;
+				iVersion = myAssembly.GetName().Version.Build;
 				zBuild = iVersion.ToString();
-				iVersion = System.Reflection.Assembly.GetExecutingAssembly().GetName().Version.Revision;
+				iVersion = myAssembly.GetName().Version.Revision;
 				zRevision = iVersion.ToString();
 
 				this.labelVersion.Text = "Version " + zMajor + "." + zMinor + "   Build " + zBuild + "." + zRevision;
